@@ -6,7 +6,7 @@ using System.Diagnostics;
 
 using Intel.SoftwareManager.DataProvider.Interface;
 using Intel.SoftwareManager.DataProvider.IRC.Tools;
-using Intel.SoftwareManager.DataProvider.IRC.Tools.Config;
+using static Intel.SoftwareManager.DataProvider.IRC.Tools.Config;
 using Intel.SoftwareManager.DataProvider.IRC.Data;
 using Intel.SoftwareManager.DataProvider.IRC.Providers;
 using Intel.SoftwareManager.DataProvider.IRC.ProductActivation;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Intel.SoftwareManager.DataProvider.IRC.Providers;
-using Intel.SoftwareManager.DataProvider.IRC.Tools.Config;
+using static Intel.SoftwareManager.DataProvider.IRC.Tools.Config;
 using Intel.SoftwareManager.DataProvider.IRC.Properties;
 
 

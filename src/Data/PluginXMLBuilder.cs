@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Intel.SoftwareManager.DataProvider.IRC.LocalDataManagement;
 using System.Xml;
 using System.Text;
 

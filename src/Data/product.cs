@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Intel.SoftwareManager.DataProvider.IRC.LocalDataManagement;
 using Intel.SoftwareManager.DataProvider.IRC.Providers.Parsers;
 
 namespace Intel.SoftwareManager.DataProvider.IRC.Data
