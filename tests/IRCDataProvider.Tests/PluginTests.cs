@@ -164,7 +164,7 @@ namespace IRCDataProvider.Tests
         }
 
         [Fact]
-        public void CancelWhileWaitingForTheServiceGivesCancelledError()
+        public async Task CancelWhileWaitingForTheServiceGivesCancelledError()
         {
             int port = StandIn.FreePort();
             DataProviderPlugin plugin = _standIn.Reset("http://127.0.0.1:" + port + "/wsregcenter.asmx");
@@ -176,13 +176,14 @@ namespace IRCDataProvider.Tests
             {
                 Task<EGetDataError> call = Task.Run(() => plugin.GetProductList(out _, true));
                 Task<HttpListenerContext> request = listener.GetContextAsync();
-                Assert.True(request.Wait(TimeSpan.FromSeconds(30)));
+                Assert.Same(request, await Task.WhenAny(request, call));
 
                 plugin.CancelCurrentActionAsync();
-                request.Result.Response.StatusCode = 500;
-                request.Result.Response.Close();
+                HttpListenerContext context = await request;
+                context.Response.StatusCode = 500;
+                context.Response.Close();
 
-                Assert.Equal(EGetDataError.CancelledError, call.Result);
+                Assert.Equal(EGetDataError.CancelledError, await call);
             }
             finally
             {
