@@ -83,7 +83,6 @@ namespace Intel.SoftwareManager.DataProvider.IRC.ProductActivation
             textBoxSerialNumber.Text = (mode == ProductActivation.Mode.AddLicese) ? "" : _serialNumber;
             textBoxSerialNumber.ReadOnly = (mode != ProductActivation.Mode.AddLicese);
             linkLabelHowToFindSerialNumber.Visible = (mode == ProductActivation.Mode.AddLicese);
-            labelDescription.Text = "";
             buttonMain.Image = Resources.shield_16x16;
             buttonCancel.Text = Resources.button_cancel;
 
@@ -92,33 +91,33 @@ namespace Intel.SoftwareManager.DataProvider.IRC.ProductActivation
                 case ProductActivation.Mode.AddLicese:
                     Text = Resources.activation_form_title_add_license;
                     buttonMain.Text = Resources.button_activate;
-                    ShowMessage(null, "");
+                    ShowMessage(null, "", "");
                     break;
                 case ProductActivation.Mode.RefreshLicense:
                     Text = Resources.activation_form_title_refresh_license;
                     buttonMain.Text = Resources.button_refresh;
-                    ShowMessage(null, "");
+                    ShowMessage(null, "", "");
                     break;
                 case ProductActivation.Mode.RemoveLicense:
                     Text = Resources.activation_form_title_remove_license;
                     buttonMain.Text = Resources.button_delete;
-                    ShowMessage(Resources.pop_up_warning_32x32, Resources.activation_title_remove_license);
+                    ShowMessage(Resources.pop_up_warning_32x32, Resources.activation_title_remove_license, "");
                     break;
             }
 
             UpdateControlsState();
         }
 
-        private void ShowMessage(System.Drawing.Image image, string title)
+        private void ShowMessage(System.Drawing.Image image, string title, string description)
         {
             pictureBoxIcon.Image = image;
             labelTitle.Text = title;
+            labelDescription.Text = description;
         }
 
         private void ShowError(string title, string description)
         {
-            ShowMessage(Resources.pop_up_error_32x32, title);
-            labelDescription.Text = description;
+            ShowMessage(Resources.pop_up_error_32x32, title, description);
         }
 
         private void UpdateControlsState()
@@ -154,8 +153,7 @@ namespace Intel.SoftwareManager.DataProvider.IRC.ProductActivation
                 return;
             }
 
-            ShowMessage(null, "");
-            labelDescription.Text = "";
+            ShowMessage(null, "", "");
             _activationRunning = true;
             UpdateControlsState();
 
@@ -195,13 +193,13 @@ namespace Intel.SoftwareManager.DataProvider.IRC.ProductActivation
                     switch (_mode)
                     {
                         case ProductActivation.Mode.AddLicese:
-                            ShowMessage(null, Resources.activation_success_add_license);
+                            ShowMessage(null, Resources.activation_success_add_license, "");
                             break;
                         case ProductActivation.Mode.RefreshLicense:
-                            ShowMessage(null, Resources.activation_success_refresh_license);
+                            ShowMessage(null, Resources.activation_success_refresh_license, "");
                             break;
                         case ProductActivation.Mode.RemoveLicense:
-                            ShowMessage(null, Resources.activation_success_remove_license);
+                            ShowMessage(null, Resources.activation_success_remove_license, "");
                             break;
                     }
                     textBoxSerialNumber.Enabled = false;
