@@ -140,6 +140,8 @@ namespace Intel.SoftwareManager.DataProvider.IRC.Data
                         result = EGetDataError.NoConnection;
                         break;
                     case EProductActivationError.SuccessCachedData:
+                        result = EGetDataError.SuccessCahedData;
+                        break;
                     default:
                         result = EGetDataError.InternalError;
                         break;

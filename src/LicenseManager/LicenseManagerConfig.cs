@@ -109,9 +109,8 @@ namespace Intel.SoftwareManager.DataProvider.IRC.LicenseManager
         /// <returns>Result of config file, return "" if error</returns>
         public string SaveConfigurationToFile()
         {
-            // On any write failure the temp file name may already have been created, but "" is
-            // returned only if GetTempFileName itself threw. Callers treat "" as the only error
-            // signal.
+            // On any failure "" is returned, even if the temp file was already created. Callers
+            // treat "" as the only error signal.
             string configFile = "";
             string xmlData = BuildConfigXML();
             try
@@ -124,6 +123,7 @@ namespace Intel.SoftwareManager.DataProvider.IRC.LicenseManager
             catch (Exception ex)
             {
                 Log.LogError("SaveConfigurationToFile: Exception: " + ex.Message);
+                configFile = "";
             }
             return configFile;
         }

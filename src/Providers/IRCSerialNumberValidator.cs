@@ -272,9 +272,8 @@ namespace Intel.SoftwareManager.DataProvider.IRC.Providers
                 foreach (Product p in listProducts)
                 {
                     // Skips products that already list this serial number, so running the method
-                    // again adds no duplicates. Contains is a substring test, so a number that is
-                    // part of a longer listed number is also skipped.
-                    if (!p.SerialNumberEx.Contains(sn) && p.SerialNumber != sn)
+                    // again adds no duplicates.
+                    if (!p.GetSerialNumberList().Contains(sn))
                     {
                         if (mediaIdList.GetMediaIdStatus(p.MediaId))
                         {

@@ -313,9 +313,13 @@ namespace Intel.SoftwareManager.DataProvider.IRC.Providers
 
                             Log.LogMessage(" Migrade record: " + file.FullName);
                             LocalProductFNCRecord localProductFncRecord = new LocalProductFNCRecord();
-                            // The load result is not checked. Keys that cannot be read fall back
-                            // to "NONE" in the copies below.
-                            localProductFncRecord.Load(file.FullName);
+                            // A record that cannot be read is skipped, so its local record is
+                            // neither created nor overwritten. Keys it lacks fall back to "NONE"
+                            // in the copies below.
+                            if (!localProductFncRecord.Load(file.FullName))
+                            {
+                                continue;
+                            }
 
                             LocalProductRecord localProductRecord = new LocalProductRecord(true);
                             localProductRecord.RecordId = fileName;

@@ -76,7 +76,7 @@ namespace Intel.SoftwareManager.DataProvider.IRC.Tools
                                 string setting_value = (dataSet.Tables["setting"].Rows[i]["value"].ToString().Trim());
                                 if (init)
                                 {
-                                    _settinglist.Add(setting_name, setting_value);
+                                    _settinglist[setting_name] = setting_value;
                                 }
                                 else
                                 {

@@ -152,7 +152,10 @@ namespace Intel.SoftwareManager.DataProvider.IRC.Tools
                     if (!string.IsNullOrEmpty (suffix))
                     {
                         result = suffix.ToLower().Contains(".example.");
-                        break;
+                        if (result)
+                        {
+                            break;
+                        }
                     }
                 }
             }

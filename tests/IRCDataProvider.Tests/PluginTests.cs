@@ -74,11 +74,11 @@ namespace IRCDataProvider.Tests
         {
             DataProviderPlugin plugin = _standIn.Reset();
             StandIn.WriteRecord(true, "{TEST-MERGED}", "ProductName=User name\nMediaID=MEDIA-COMPILER-2026\n");
-            StandIn.WriteRecord(false, "{TEST-MERGED}", "ProductName=Machine name\nProductVersion=2026.1\nUpdateID=UPD-2026-1\n");
+            StandIn.WriteRecord(false, "{TEST-MERGED}", "[Product]\nProductName=Machine name\nProductVersion=2026.1\n[Update]\nProductVersion=2026.1\nUpdateID=UPD-2026-1\n");
             StandIn.WriteRecord(true, "{TEST-UNINSTALLED}", "ProductName=Gone\nMediaID=NONE\n");
             string fncFolder = Path.Combine(StandIn.Root, "config", "FLEXnet", "Connect", "Database", "Intel");
             Directory.CreateDirectory(fncFolder);
-            File.WriteAllText(Path.Combine(fncFolder, "{TEST-FNC}.ini"), "[Product]\nProductName=Old product\nMediaID=MEDIA-OLD\nSN=FNC-0001\n");
+            File.WriteAllText(Path.Combine(fncFolder, "{TEST-FNC}.ini"), "[Product]\nProductName=Old product\nMediaID=MEDIA-OLD\nSN=FNC-0001\n[Update]\nProductName=Old product\nUpdateID=UPD-OLD\n");
             StandIn.WriteLicense("refused.lic", "LIC-0001");
 
             Assert.Equal(EGetDataError.Success, plugin.GetProductList(out string data, true));
@@ -89,6 +89,7 @@ namespace IRCDataProvider.Tests
             Assert.Equal("2026.1", (string)products["{TEST-MERGED}"].Element("version"));
             Assert.Equal("Old product", (string)products["{TEST-FNC}"].Element("name"));
             Assert.Contains("RecordMigrated=1", File.ReadAllLines(StandIn.RecordFile(true, "{TEST-FNC}")));
+            Assert.Contains("UpdateID=UPD-OLD", File.ReadAllLines(StandIn.RecordFile(true, "{TEST-FNC}")));
             Assert.True(DataManager.DefaultDataManager.Licenses.ListSerialNumber.GetSerialNumber("LIC-0001", out SerialNumberInfo info));
             Assert.True(info.Invalid);
             Assert.True(DataManager.DefaultDataManager.ListProducts.Single(p => p.RecordId == "{TEST-FNC}").IncorrectAllSerialNumbers);

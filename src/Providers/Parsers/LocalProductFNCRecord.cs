@@ -24,7 +24,7 @@ namespace Intel.SoftwareManager.DataProvider.IRC.Providers.Parsers
             _fieldlist = new Dictionary<string, string> (0);
         }
 
-        public void Load(string fileName)
+        public bool Load(string fileName)
         {
             _fieldlist.Clear();
             try
@@ -44,7 +44,7 @@ namespace Intel.SoftwareManager.DataProvider.IRC.Providers.Parsers
                             {
                                 string field_name = fullstr.Substring(0, fullstr.IndexOf("=")).Trim();
                                 string field_value = fullstr.Substring(fullstr.IndexOf("=") + 1).Trim();
-                                _fieldlist.Add(field_name, field_value);
+                                _fieldlist[field_name] = field_value;
                             }
                         }
                         sw.Close();
@@ -55,7 +55,9 @@ namespace Intel.SoftwareManager.DataProvider.IRC.Providers.Parsers
             catch (Exception exc)
             {
                 Log.LogError("Exception during loading FNC record: " + exc.Message);
+                return false;
             }
+            return true;
         }       
 
         public string GetValue(string name, string defaultValue)

@@ -102,7 +102,7 @@ namespace Intel.SoftwareManager.DataProvider.IRC.Providers.Parsers
                             {
                                 string field_name = fullstr.Substring(0, fullstr.IndexOf("=")).Trim();
                                 string field_value = fullstr.Substring(fullstr.IndexOf("=") + 1).Trim();
-                                _fieldlist.Add(field_name, field_value);
+                                _fieldlist[field_name] = field_value;
                             }
                         }
                         sw.Close();
