@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 namespace Intel.SoftwareManager.DataProvider.IRC.Controls
 {
-  using Intel.SoftwareManager.DataProvider.IRC.Controls;
   /// <summary>
   /// Flat button whose colors come from Palette and switch between a normal and an "active" scheme,
   /// restyled whenever Enabled changes.

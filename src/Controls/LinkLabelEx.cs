@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 namespace Intel.SoftwareManager.DataProvider.IRC.Controls
 {
-  using Intel.SoftwareManager.DataProvider.IRC.Controls;
   /// <summary>
   /// Link label with fixed colors and hover-only underline taken from Palette; the shadowing
   /// properties below ignore any value assigned to them.
@@ -39,8 +38,8 @@ namespace Intel.SoftwareManager.DataProvider.IRC.Controls
       base.ActiveLinkColor = Color.Red;
       base.DisabledLinkColor = Palette.DisabledColor;
       base.LinkBehavior = LinkBehavior.HoverUnderline;
-      base.LinkColor = Palette.LickColor;
-      base.VisitedLinkColor = Palette.LickColor;
+      base.LinkColor = Palette.LinkColor;
+      base.VisitedLinkColor = Palette.LinkColor;
 
       ResumeLayout(false);
     }

@@ -34,7 +34,7 @@ namespace Intel.SoftwareManager.DataProvider.IRC.Controls
     /// <summary>
     /// Same sky blue as HoverColor; LinkLabelEx uses it for both unvisited and visited links.
     /// </summary>
-    public static Color LickColor { get { return ColorSkyBlue; } }
+    public static Color LinkColor { get { return ColorSkyBlue; } }
 
     public static Color BackgroundColor { get { return Color.White; } }
     public static Color BackgroundLightColor { get { return ColorLightLightGray; } }
