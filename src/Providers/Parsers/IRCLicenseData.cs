@@ -169,7 +169,7 @@ namespace Intel.SoftwareManager.DataProvider.IRC.Providers.Parsers
                     XmlNode nodeRoot = node["licenses"];
                     if (nodeRoot != null)
                     {
-                        retValue = ParserNodeLicensesA(nodeRoot);
+                        retValue = ParserNodeMediaIds(nodeRoot);
                     }
                 }
                 else
@@ -190,7 +190,7 @@ namespace Intel.SoftwareManager.DataProvider.IRC.Providers.Parsers
         /// </summary>
         /// <param name="node">Node containing parsed XML Mgs report</param>
         /// <returns>True in case of success, False - otherwise</returns>
-        private bool ParserNodeLicensesA(XmlNode node)
+        private bool ParserNodeMediaIds(XmlNode node)
         {
             XmlNodeList nodeList = node.SelectNodes("license");
             if (nodeList != null)

@@ -106,15 +106,15 @@ namespace Intel.SoftwareManager.DataProvider.IRC.Providers.Parsers
                     {
                         // The updates and product_news nodes are both optional. The result
                         // reflects the last section that was parsed.
-                        XmlNode nodeRoot = node["updates"];
-                        if (nodeRoot != null)
+                        XmlNode nodeUpdates = node["updates"];
+                        if (nodeUpdates != null)
                         {
-                            retValue = ParserNodeUpdates(nodeRoot);
+                            retValue = ParserNodeUpdates(nodeUpdates);
                         }
-                        XmlNode nodeRoot1 = node["product_news"];
-                        if (nodeRoot1 != null)
+                        XmlNode nodeNews = node["product_news"];
+                        if (nodeNews != null)
                         {
-                            retValue = ParserNodeNews(nodeRoot1);
+                            retValue = ParserNodeNews(nodeNews);
                         }
                     }
                 }

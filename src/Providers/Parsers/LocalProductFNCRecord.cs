@@ -32,13 +32,13 @@ namespace Intel.SoftwareManager.DataProvider.IRC.Providers.Parsers
                 if (File.Exists(fileName))
                 {
                     using (FileStream fs = new FileStream(fileName, FileMode.Open, FileAccess.Read))
-                    using (StreamReader sw = new StreamReader(fs, Encoding.ASCII))
+                    using (StreamReader sr = new StreamReader(fs, Encoding.ASCII))
                     {                       
 
-                        sw.BaseStream.Seek(0, SeekOrigin.Begin);
+                        sr.BaseStream.Seek(0, SeekOrigin.Begin);
 
                         string fullstr;
-                        while ((fullstr = sw.ReadLine()) != null)
+                        while ((fullstr = sr.ReadLine()) != null)
                         {
                             if (!string.IsNullOrEmpty(fullstr) && !fullstr.StartsWith("[") && fullstr.IndexOf("=") != -1)
                             {
@@ -47,7 +47,7 @@ namespace Intel.SoftwareManager.DataProvider.IRC.Providers.Parsers
                                 _fieldlist[field_name] = field_value;
                             }
                         }
-                        sw.Close();
+                        sr.Close();
                         fs.Close();
                     }
                 }
