@@ -348,9 +348,9 @@ namespace Intel.SoftwareManager.DataProvider.IRC.Providers
                                 // from the FNC one. SerialNumber and RecordMigrated are left
                                 // untouched, so a serial number already stored locally is kept.
                                 localProductRecord.Load();
-                                var sn_HREF = localProductFncRecord.GetValue("UpdateID", "NONE");
-                                var sn_WMI = localProductRecord.GetValue("UpdateID", "NONE");
-                                if (sn_WMI != sn_HREF)
+                                var fncUpdateId = localProductFncRecord.GetValue("UpdateID", "NONE");
+                                var localUpdateId = localProductRecord.GetValue("UpdateID", "NONE");
+                                if (localUpdateId != fncUpdateId)
                                 {
                                     localProductRecord.SetValue("ProductName", localProductFncRecord.GetValue("ProductName", "NONE"));
                                     localProductRecord.SetValue("ProductVersion", localProductFncRecord.GetValue("ProductVersion", "NONE"));
@@ -387,7 +387,7 @@ namespace Intel.SoftwareManager.DataProvider.IRC.Providers
             // record is kept while its source .ini exists in any of them.
             string fncDbLocationAllUser = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + FncLocalDbRefPath;
             string fncDbLocationCurrentUser = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + FncLocalDbRefPath;
-            string fncDbLocationCurrentUser1 = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + FncLocalDbRefPath;
+            string fncDbLocationCurrentUserLocal = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + FncLocalDbRefPath;
 
             listProducts.RemoveAll(delegate (Product prd)
             {
@@ -397,7 +397,7 @@ namespace Intel.SoftwareManager.DataProvider.IRC.Providers
                 {
                     if (!File.Exists(fncDbLocationAllUser + prd.RecordId + ".ini") &&
                         !File.Exists(fncDbLocationCurrentUser + prd.RecordId + ".ini") &&
-                        !File.Exists(fncDbLocationCurrentUser1 + prd.RecordId + ".ini"))
+                        !File.Exists(fncDbLocationCurrentUserLocal + prd.RecordId + ".ini"))
                     {
                         LocalProductRecord localProductRecord = new LocalProductRecord(true);
                         localProductRecord.RecordId = prd.RecordId;

@@ -56,19 +56,19 @@ namespace Intel.SoftwareManager.DataProvider.IRC.Tools
                     Log.LogWarning("Path is tool long:  " + path + ", error " + exc.Message);
                     return ValidatePathStatus.PathTooLong;
                 }
-                catch (System.UnauthorizedAccessException exc2)
+                catch (System.UnauthorizedAccessException exc)
                 {
-                    Log.LogWarning("Can not create directory  " + path + ", error: " + exc2.Message);
+                    Log.LogWarning("Can not create directory  " + path + ", error: " + exc.Message);
                     return ValidatePathStatus.UnauthorizedAccess;
                 }
-                catch (IOException exc3x)
+                catch (IOException exc)
                 {
-                    Log.LogWarning("Can not create directory  " + path + ", error: " + exc3x.Message);
+                    Log.LogWarning("Can not create directory  " + path + ", error: " + exc.Message);
                     return ValidatePathStatus.UnauthorizedAccess;
                 }
-                catch (Exception exc4x)
+                catch (Exception exc)
                 {
-                    Log.LogWarning("Can not create directory  " + path + ", error: " + exc4x.Message);
+                    Log.LogWarning("Can not create directory  " + path + ", error: " + exc.Message);
                     return ValidatePathStatus.InvalidPath;
                 }
             }
@@ -84,16 +84,16 @@ namespace Intel.SoftwareManager.DataProvider.IRC.Tools
                 Log.LogWarning("Path is tool long:  " + path + ", error " + exc.Message);
                 return ValidatePathStatus.PathTooLong;
             }
-            catch (System.UnauthorizedAccessException exc2)
+            catch (System.UnauthorizedAccessException exc)
             {
                 Log.LogWarning("Current user have not R/W permissions to write into directory " + 
-                    path + ", error " + exc2.Message);
+                    path + ", error " + exc.Message);
                 return ValidatePathStatus.UnauthorizedAccess;
             }
-            catch (System.Security.SecurityException exc3)
+            catch (System.Security.SecurityException exc)
             {
                 Log.LogWarning("Current user have not R/W permissions to write into directory " +
-                    path + ", error " + exc3.Message);
+                    path + ", error " + exc.Message);
                 return ValidatePathStatus.UnauthorizedAccess;
             }
             catch (Exception exc)
