@@ -112,13 +112,13 @@ namespace Intel.SoftwareManager.DataProvider.IRC.Data
             Log.LogMessage("IRC Data Provider: Scan all license files");
             _licenses.ScannerLicenseFiles();
 
-            IRCSerialNumberValidator ihd = new IRCSerialNumberValidator();
+            IRCSerialNumberValidator serialNumberValidator = new IRCSerialNumberValidator();
 
             // Applying serial numbers is skipped when no license files were found.
             if (_licenses.ListLicenseFile.LicensesList.Count > 0)
             {
                 // Apply mupliple serial number to get right information
-                ihd.ApplySerialNumberToProducts(_licenses.ListLicenseFile.GetSerialNumberList(), ref _listProducts, useLocalCache);
+                serialNumberValidator.ApplySerialNumberToProducts(_licenses.ListLicenseFile.GetSerialNumberList(), ref _listProducts, useLocalCache);
             }
 
             if (Core.CancelCurrentAction.WaitOne(0, false))
@@ -131,7 +131,7 @@ namespace Intel.SoftwareManager.DataProvider.IRC.Data
 
             // A failed server query does not stop the call. The XML is still built from whatever
             // the products hold, and the mapped error code is returned alongside it.
-            EProductActivationError resultError = ihd.GetSerialNumberInformation(ref _listProducts, ref _licenses, useLocalCache);
+            EProductActivationError resultError = serialNumberValidator.GetSerialNumberInformation(ref _listProducts, ref _licenses, useLocalCache);
             
             if (resultError != EProductActivationError.Success)
                 switch (resultError)

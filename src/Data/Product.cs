@@ -43,7 +43,7 @@ namespace Intel.SoftwareManager.DataProvider.IRC.Data
         private DateTime _licenseSubscriptionEndDate;
         private DateTime _licenseLicenseEndDate;
         private string _licenseSupportType;
-        private string _licensePackageName;
+        private string _licenseProductName;
         private string _licenseSerialNumber;
 
 
@@ -88,7 +88,7 @@ namespace Intel.SoftwareManager.DataProvider.IRC.Data
             _licenseLicenseEndDate = DateTime.MaxValue;
             // The licence support type defaults to "COM" until a licence record overrides it.
             _licenseSupportType = "COM";
-            _licensePackageName = "";
+            _licenseProductName = "";
             _licenseSerialNumber = "";
 
             _incorrectAllSerialNumbers = false;
@@ -281,8 +281,8 @@ namespace Intel.SoftwareManager.DataProvider.IRC.Data
 
         public string LicenseProductName
         {
-            get { return _licensePackageName; }
-            set { _licensePackageName = value; }
+            get { return _licenseProductName; }
+            set { _licenseProductName = value; }
         }
 
         public string LicenseSerialNumber

@@ -131,7 +131,7 @@ namespace Intel.SoftwareManager.DataProvider.IRC.ProductActivation
             bool result = false;
             string licenseProductName = "";
             string serialNumber = "";
-            string MediaId = "";
+            string mediaId = "";
 
             // Only the first message whose Id matches is used. If none matches, the name, serial
             // and media id all stay empty.
@@ -152,7 +152,7 @@ namespace Intel.SoftwareManager.DataProvider.IRC.ProductActivation
                             serialNumber = s.SerialNumber;
                         }
                     }
-                    MediaId = licenseMsg.MediaId;
+                    mediaId = licenseMsg.MediaId;
                     break;
                 }
             }
@@ -177,7 +177,7 @@ namespace Intel.SoftwareManager.DataProvider.IRC.ProductActivation
             _productActivationForm.LicenseMsgId = licenseMsgId;
             _productActivationForm.LicenseProductName = licenseProductName;
             _productActivationForm.SerialNumber = serialNumber;
-            _productActivationForm.MediaId = MediaId;
+            _productActivationForm.MediaId = mediaId;
             _productActivationForm.Init(mode);
 
             if (_productActivationForm.ShowDialog() == DialogResult.OK)

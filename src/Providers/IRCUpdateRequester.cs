@@ -101,20 +101,20 @@ namespace Intel.SoftwareManager.DataProvider.IRC.Providers
                 Log.LogMessage("IRC error code is " + ircProductData.IrcErrorCode);
 
                 // It is necessary to see if there was any error code in IRC response
-                EIRCError irc_error = (EIRCError)ircProductData.IrcErrorCode;
+                EIRCError ircError = (EIRCError)ircProductData.IrcErrorCode;
                 // The three known lookup errors are only logged and keep the current return code.
                 // Any other non-success code becomes ErrorUnknown, which blocks saving below.
-                if (irc_error != EIRCError.SUCCESS)
+                if (ircError != EIRCError.SUCCESS)
                 {
-                    if (ircProductData.IrcErrorCode == (int)EIRCError.UPDATE_ID_NF)
+                    if (ircError == EIRCError.UPDATE_ID_NF)
                     {
                         Log.LogError(" IRC: Incorrect Update ID in ISM product registration record");
                     }
-                    else if (ircProductData.IrcErrorCode == (int)EIRCError.MEDIA_ID_NF)
+                    else if (ircError == EIRCError.MEDIA_ID_NF)
                     {
                         Log.LogError(" IRC: Incorrect Media ID in ISM product registration record");
                     }
-                    else if (ircProductData.IrcErrorCode == (int)EIRCError.ERROR_IRC_ANSWER)
+                    else if (ircError == EIRCError.ERROR_IRC_ANSWER)
                     {
                         Log.LogError(" IRC: Incorrect product information on IRC server");
                     }
